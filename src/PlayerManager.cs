@@ -40,9 +40,9 @@ public class PlayerManager : MonoBehaviour
         SetManapoints();
         SetMaxExpPoints();
         SetDamagePlayer();
-        // Only the health bar and level text are refreshed here; the mana bar keeps its earlier
-        // maximum.
+        // The health and mana bars and the level text show the new stats.
         HealthBar.instance.SetMaxHealth(HealthPoints);
+        ManaBar.instance.SetMaxMana(ManaPoints);
         LevelIndicator.instance.SetLvl(playerLvl);
     }
     /**
