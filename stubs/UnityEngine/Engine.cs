@@ -64,7 +64,7 @@ namespace UnityEngine
             Scripts().ForEach(s => Send(s, "Update"));
             foreach (Coroutine coroutine in coroutines.ToList())
             {
-                if (coroutines.Contains(coroutine) && !coroutine.owner.destroyed && coroutine.Ready && !coroutine.Step())
+                if (coroutines.Contains(coroutine) && coroutine.Ready && !coroutine.Step())
                 {
                     coroutines.Remove(coroutine);
                 }
