@@ -35,9 +35,9 @@ public class EnemiHealth : MonoBehaviour
      */
     void Update()
     {
-        // Attacks only count while the player's attack zone overlaps this enemy, as set by the
-        // trigger callbacks.
-        if (wasAttacked)
+        // Attacks only count while the player's attack zone overlaps this living enemy, as set by
+        // the trigger callbacks.
+        if (wasAttacked && !isDead)
         {
             if (Input.GetKeyDown(KeyCode.R))
             {
@@ -80,7 +80,8 @@ public class EnemiHealth : MonoBehaviour
         // Experience is granted before the object is destroyed, which may trigger a level-up.
         ExperienceBar.instance.SetExp(enemi.expGain);
         StartCoroutine(animatorDead());
-        Destroy(this.gameObject);
+        // The object stays for the second that the death animation takes.
+        Destroy(this.gameObject, 1);
     }
     /**
      * Effectue l'animation de l'enemi quand il meurt
@@ -119,6 +120,7 @@ public class EnemiHealth : MonoBehaviour
                // The shared bar is reused by every enemy, so its maximum must be set to this
                // enemy's before showing health.
                EnemyHealthBar.instance.maxHealth   = healthPointsMax;
+               EnemyHealthBar.instance.sliderHealh.maxValue = healthPointsMax;
                EnemyHealthBar.instance.setHealth(currentHealthPoints);
             }
             else
@@ -134,9 +136,11 @@ public class EnemiHealth : MonoBehaviour
     */
     private void OnTriggerExit2D(Collider2D other)
     {
-        // Any collider leaving clears the flag and hides the enemy panel, not only the player's
-        // attack zone.
-        wasAttacked = false;
-        EnemyUI.instance.enemyUI.SetActive(false);
+        // Only the player's attack zone leaving clears the flag and hides the enemy panel.
+        if(other.CompareTag("PlayerAttack"))
+        {
+            wasAttacked = false;
+            EnemyUI.instance.enemyUI.SetActive(false);
+        }
     }
 }

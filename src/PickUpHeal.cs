@@ -19,8 +19,8 @@ public class PickUpHeal : MonoBehaviour
     */
     private void PlayerHeal(int health) 
     {
-        // Health is added with no cap at the maximum, so the bar can show more than its maximum.
-        PlayerHealth.instance.currentHealth += health;
+        // Health is capped at the player's maximum.
+        PlayerHealth.instance.currentHealth = Mathf.Min(PlayerHealth.instance.currentHealth + health, PlayerManager.instance.HealthPoints);
         HealthBar.instance.SetHealth(PlayerHealth.instance.currentHealth);
     }
 }

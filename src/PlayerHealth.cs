@@ -67,12 +67,11 @@ public class PlayerHealth : MonoBehaviour
             {
                 currentHealth -= damage;
             }
+            // Invincibility and both coroutines start only on a hit that lands.
+            isInvinsible = true;
+            StartCoroutine(InvinsibleFlash());
+            StartCoroutine(HandleInvincibilityDelay());     
         }
-  
-        // Invincibility and both coroutines restart on every call, even when the hit was ignored.
-        isInvinsible = true;
-        StartCoroutine(InvinsibleFlash());
-        StartCoroutine(HandleInvincibilityDelay());     
     }
 
     /**
@@ -108,7 +107,6 @@ public class PlayerHealth : MonoBehaviour
     /* met fin a l'invincibilité du joueur apres le delai */
     public IEnumerator HandleInvincibilityDelay()
     {
-        // Each call starts its own timer, so an earlier timer can end invincibility early.
         yield return new WaitForSeconds(invicibilityDelay);
         isInvinsible = false;
     }

@@ -23,9 +23,19 @@ public class PlayerMovement : MonoBehaviour
         _spriteRenderer = GetComponent<SpriteRenderer>();
 
         attackSpot = GameObject.FindGameObjectWithTag("PlayerAttack");
-        // Points come from a tag search, whose order is not guaranteed to be W, N, E, S.
+        // Points come from a tag search in no set order, so they are sorted W, N, E, S by their side.
         cardinalPoints = GameObject.FindGameObjectsWithTag("CardinalPoints");
+        System.Array.Sort(cardinalPoints, (a, b) => Side(b).CompareTo(Side(a)));
         
+    }
+
+    /**
+    * Angle du point autour du joueur, tourné d'un huitième de tour: W, N, E, S en décroissant
+    */
+    float Side(GameObject point)
+    {
+        Vector3 offset = point.transform.position - transform.position;
+        return Mathf.Atan2(offset.y - offset.x, offset.x + offset.y);
     }
     void Update()
     {

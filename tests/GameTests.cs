@@ -42,6 +42,14 @@ public class GameTests
     [Fact]
     public void ArrowsWalkOneAxisAtATimeAndTurnTheAttackZone()
     {
+        System.Action build = Engine.scenes["TutoWorld"];
+        Engine.scenes["TutoWorld"] = () =>
+        {
+            build();
+            // The tag search may list the cardinal points in any order: here the east one comes first.
+            GameObject.Find("West").transform.position = new Vector3(1, 0);
+            GameObject.Find("East").transform.position = new Vector3(-1, 0);
+        };
         Play("click NewGame");
         Assert.Contains("player (0.60, 0.00, 0.00) order 50 flipX True alpha 1 | walk horizontal True top False down False | attack zone (1.60, 0.00, 0.00)", Play("RightArrow 10"));
         Assert.Contains("player (0.60, 0.00, 0.00) order 50 flipX False alpha 1 | walk horizontal False top False down False", Play("RightArrow+UpArrow 5"));
@@ -110,7 +118,17 @@ public class GameTests
     {
         Assert.Contains("enemy panel shown, health \"30/30\", level \"2\"", Play("click NewGame", "UpArrow 55"));
         Assert.Equal("Slime", EnemyProfil.instance.enemyProfil.sprite.name);
+        // Another collider leaving the enemy keeps it in range of the attack zone.
+        GameObject stone = new GameObject("Stone");
+        stone.transform.position = new Vector3(0, 5);
+        stone.AddComponent<Collider2D>().isTrigger = true;
+        Play("wait 0.02");
+        Object.Destroy(stone);
+        Assert.Contains("enemy panel shown, health \"20/30\"", Play("wait 0.02", "R"));
         Assert.Contains("enemy panel hidden", Play("DownArrow 2"));
+        Assert.Contains("enemy panel shown, health \"10/10\"", Play("DownArrow 106"));
+        Assert.Contains("enemy panel shown, health \"20/30\"", Play("UpArrow 108"));
+        Assert.Equal(20f / 30, EnemyHealthBar.instance.sliderHealh.normalizedValue, 3);
     }
 
     [Fact]
@@ -120,10 +138,11 @@ public class GameTests
         Assert.Contains("health \"20/30\"", screen);
         Assert.Contains("attack horizontal False vertical True flipX False flipY False", screen);
         Assert.Equal(0, GameObject.Find("Slime").GetComponent<SpriteRenderer>().color.a);
-        screen = Play("R", "R");
+        Play("R", "R");
+        Assert.True(GameObject.Find("Slime").GetComponent<Animator>().GetBool("isDead"));
+        Assert.Contains("exp 100/1000", Play("R"));
+        Assert.Contains("enemy panel hidden", Play("wait 1"));
         Assert.Null(GameObject.Find("Slime"));
-        Assert.Contains("exp 100/1000", screen);
-        Assert.Contains("enemy panel hidden", screen);
         Play("LeftArrow", "wait 1");
         AttackPlayer.instance.AnimationAttack();
         Assert.Contains("attack horizontal True vertical False flipX True flipY False", Game.Screen());

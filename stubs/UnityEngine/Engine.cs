@@ -16,7 +16,7 @@ namespace UnityEngine
         internal static List<MonoBehaviour> pending = new List<MonoBehaviour>();
         internal static List<MonoBehaviour> scripts = new List<MonoBehaviour>();
         internal static List<Coroutine> coroutines = new List<Coroutine>();
-        internal static HashSet<GameObject> toDestroy = new HashSet<GameObject>();
+        internal static Dictionary<GameObject, float> toDestroy = new Dictionary<GameObject, float>();
         internal static HashSet<(Collider2D, Collider2D)> contacts = new HashSet<(Collider2D, Collider2D)>();
         internal static int frame;
         internal static string activeScene = "";
@@ -69,8 +69,8 @@ namespace UnityEngine
                     coroutines.Remove(coroutine);
                 }
             }
-            DestroyNow(objects.Where(o => Under(o, toDestroy.Contains)).ToList());
-            toDestroy.Clear();
+            DestroyNow(objects.Where(o => Under(o, g => toDestroy.TryGetValue(g, out float at) && Time.time >= at - 0.001f)).ToList());
+            toDestroy.Keys.Where(g => g.destroyed).ToList().ForEach(g => toDestroy.Remove(g));
             Input.previous = Input.held;
             frame++;
         }

@@ -12,12 +12,12 @@ namespace UnityEngine
 
         internal virtual bool destroyed => false;
 
-        /** Destroys a game object and its children at the end of the frame. */
-        public static void Destroy(Object obj)
+        /** Destroys a game object and its children at the end of the frame, once t seconds have passed. */
+        public static void Destroy(Object obj, float t = 0)
         {
             if (obj is GameObject gameObject)
             {
-                Engine.toDestroy.Add(gameObject);
+                Engine.toDestroy[gameObject] = Time.time + t;
             }
         }
 

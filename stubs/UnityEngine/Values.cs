@@ -126,5 +126,9 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Abs(float f) => Math.Abs(f);
+
+        public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
+
+        public static int Min(int a, int b) => Math.Min(a, b);
     }
 }
