@@ -29,7 +29,7 @@ namespace UnityEngine
             private float resumeAt;
             private int yieldFrame;
 
-            public bool Ready => yieldFrame < frame && Time.time >= resumeAt - 0.001f;
+            public bool Ready => yieldFrame < frame && Due(resumeAt);
 
             /** Runs up to the next yield; false once the routine is over. */
             public bool Step()
@@ -69,7 +69,7 @@ namespace UnityEngine
                     coroutines.Remove(coroutine);
                 }
             }
-            DestroyNow(objects.Where(o => Under(o, g => toDestroy.TryGetValue(g, out float at) && Time.time >= at - 0.001f)).ToList());
+            DestroyNow(objects.Where(o => Under(o, g => toDestroy.TryGetValue(g, out float at) && Due(at))).ToList());
             toDestroy.Keys.Where(g => g.destroyed).ToList().ForEach(g => toDestroy.Remove(g));
             Input.previous = Input.held;
             frame++;
@@ -92,6 +92,9 @@ namespace UnityEngine
             Input.held = new HashSet<KeyCode>();
             Input.previous = Input.held;
         }
+
+        /** True once game time has reached this moment, within float error. */
+        private static bool Due(float at) => Time.time >= at - 0.001f;
 
         /** The started scripts of active objects, in creation order. */
         public static List<MonoBehaviour> Scripts() => scripts.Where(s => !s.destroyed && s.gameObject.activeInHierarchy).ToList();
