@@ -42,8 +42,6 @@ public class PlayerMovement : MonoBehaviour
         direction.x = Input.GetAxisRaw("Horizontal");
         direction.y = Input.GetAxisRaw("Vertical");
 
-        float playerSpeed;
-   
         // Only one pure direction moves the player; diagonal input matches no branch and stops
         // movement.
         if (direction.x == 1 && direction.y == 0)
@@ -92,7 +90,6 @@ public class PlayerMovement : MonoBehaviour
             isMovementBoth = false;
         }
 
-        playerSpeed = Mathf.Abs(rb.velocity.x);
         Flip();
 
         animator.SetBool("isVerticalMovement", isVerticalMovement);

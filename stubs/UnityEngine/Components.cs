@@ -7,8 +7,6 @@ namespace UnityEngine
 {
     public class Rigidbody2D : Component
     {
-        public Vector2 velocity;
-
         public Vector2 position
         {
             get => transform.position;
