@@ -4,8 +4,8 @@ using UnityEngine.UI;
 public class PlayerMovement : MonoBehaviour
 {
     public Animator animator;
-    private bool isVerticalMovement = false;
-    private bool isMovementBoth = false;
+    private bool isHorizontalMovement = false;
+    private bool isMovementBottom = false;
     private bool isMovementTop = false;
     private bool isFlip = false;
     private Rigidbody2D rb;
@@ -46,9 +46,9 @@ public class PlayerMovement : MonoBehaviour
         // movement.
         if (direction.x == 1 && direction.y == 0)
         {
-            isVerticalMovement = true;
+            isHorizontalMovement = true;
             isMovementTop = false;
-            isMovementBoth = false;
+            isMovementBottom = false;
             isFlip = true;
             // The attack zone is moved to face the direction of travel, which sets the attack
             // animation.
@@ -57,44 +57,44 @@ public class PlayerMovement : MonoBehaviour
         }
          else if (direction.x == -1 && direction.y == 0)
         {
-            isVerticalMovement = true;
+            isHorizontalMovement = true;
             isMovementTop = false;
-            isMovementBoth = false;
+            isMovementBottom = false;
             attackSpot.transform.position = cardinalPoints[0].transform.position;
             isFlip = false;
             MovePlayer();
         }
         else if ( direction.y == 1 && direction.x == 0)
         {
-            isVerticalMovement = false;
+            isHorizontalMovement = false;
             isMovementTop = true;
-            isMovementBoth = false;
+            isMovementBottom = false;
             attackSpot.transform.position = cardinalPoints[1].transform.position;
             isFlip = false;
             MovePlayer();
         }
         else if ( direction.y == -1 && direction.x == 0)
         {
-            isVerticalMovement = false;
+            isHorizontalMovement = false;
             isMovementTop = false;
-            isMovementBoth = true;
+            isMovementBottom = true;
             attackSpot.transform.position = cardinalPoints[3].transform.position;
             isFlip = false;
             MovePlayer();
         }
         else
         { 
-            isVerticalMovement = false;
+            isHorizontalMovement = false;
             isFlip = false;
             isMovementTop = false;
-            isMovementBoth = false;
+            isMovementBottom = false;
         }
 
         Flip();
 
-        animator.SetBool("isVerticalMovement", isVerticalMovement);
+        animator.SetBool("isVerticalMovement", isHorizontalMovement);
         animator.SetBool("isTopMovement", isMovementTop);
-        animator.SetBool("IsBothMovement", isMovementBoth);
+        animator.SetBool("IsBothMovement", isMovementBottom);
     }
 
     void MovePlayer()
